@@ -1,0 +1,81 @@
+using UnityEngine;
+using TouchScript.Gestures;
+using TouchScript.Events;
+using TouchScript;
+
+/// <summary>
+/// Drag-style throttle lever: while touched, nudges the lever up or down by 0.05 per event, clamped
+/// to -0.2..0.3.
+/// </summary>
+public class ThrottleAction : MonoBehaviour 
+{
+	public static bool changingThrottle;
+	public static bool accelerate;
+	private float oldY;
+	private moveairplane scr;
+	public Transform lever;
+	
+	void Start () 
+	{
+		GetComponent<TapGesture>().StateChanged += HandleStateChanged;	
+		scr = (moveairplane)GameObject.FindGameObjectWithTag("PlayerColider").GetComponent("moveairplane");
+	}
+	
+	void HandleStateChanged( object sender, GestureStateChangeEventArgs e )
+	{
+		if (e.State == Gesture.GestureState.Began)
+        {
+			changingThrottle = true;
+            scr.hudChangingAcceleration = true;
+            // Remembers the first touch's y as the reference; later events compare against it, not
+            // against the previous event.
+            oldY = TouchManager.Instance.Touches[0].Position.y;
+			audio.Play();
+		}
+		
+		if (e.State == Gesture.GestureState.Ended ||
+			e.State == Gesture.GestureState.Failed)
+		{
+            scr.hudChangingAcceleration = false;
+            changingThrottle = false;
+            // On release or failure the lever snaps back to its rest height 0.1.
+            lever.localPosition = new Vector3(lever.localPosition.x, 0.1f, lever.localPosition.z);
+		}
+		
+		// Runs also for the Began event, so the first event already moves the lever.
+		if (changingThrottle == true)
+        {
+			float newY = TouchManager.Instance.Touches[0].Position.y;
+			// Equal y counts as not accelerating, so an unmoved touch lowers the lever.
+			accelerate = newY > oldY;
+            scr.accelerationUp = accelerate;
+			
+			if (accelerate == true)
+			{
+				Vector3 pos = lever.localPosition;
+				if (pos.y < 0.3f)
+				{
+					// Step can overshoot to about 0.3 plus 0.05 once before the else branch pins
+					// it at 0.3.
+					lever.localPosition = new Vector3(lever.localPosition.x, (lever.localPosition.y + 0.05f), lever.localPosition.z);
+				}
+				else
+				{
+					lever.localPosition = new Vector3(lever.localPosition.x, 0.3f, lever.localPosition.z);
+				}
+			}
+			 else 
+			 {
+				Vector3 pos = lever.localPosition;
+				if (pos.y > -0.2f)
+				{
+					lever.localPosition = new Vector3(lever.localPosition.x, (lever.localPosition.y - 0.05f), lever.localPosition.z);
+				}
+				else
+				{
+					lever.localPosition = new Vector3(lever.localPosition.x, -0.2f, lever.localPosition.z);
+				}
+			 }
+		}
+	}
+}
