@@ -17,6 +17,16 @@ static class Play
 		Host.Run(1);
 	}
 
+	// The mission with the chosen plane, after its first frame.
+	public static GameObject Mission(int plane = 0)
+	{
+		Start();
+		PlayerPrefs.SetInt("USER_PLANE", plane);
+		Engine.Load("Midway");
+		Host.Run(1);
+		return GameObject.FindGameObjectWithTag("PlayerColider");
+	}
+
 	public static GameObject Find(string name) => GameObject.Find(name);
 
 	public static string Text(string name) => Find(name).GetComponent<TextMesh>().text;
