@@ -18,6 +18,8 @@ public class EnemySpawn : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		// Enemies left alive by an earlier visit to the mission no longer count.
+		qtdeInimigos = 0;
 		// The offset from the hero is captured once; the spawner keeps it every frame at a fixed
 		// height of 100, and the z offset is applied mirrored.
 		distanceX = transform.position.x- heroi.transform.position.x; 

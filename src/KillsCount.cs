@@ -19,7 +19,6 @@ public class KillsCount : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The displayed count starts at 20 kills, not 0.
-		self.text = (20 + enemiesDestroyed)+"/"+ MissionConfig.goalEnemiesKill;
+		self.text = enemiesDestroyed+"/"+ MissionConfig.goalEnemiesKill;
 	}
 }
