@@ -229,7 +229,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static float Distance(Vector2 a, Vector2 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
 		public static float Angle(Vector2 a, Vector2 b) => Vector3.Angle(new Vector3(a.x, a.y, 0), new Vector3(b.x, b.y, 0));
-		public override string ToString() => $"({x:F2}, {y:F2})";
 	}
 
 	public struct Vector3
