@@ -28,6 +28,8 @@ public class EnemyScirpt : MonoBehaviour {
 	
 	private bool morri = false;
 	
+	private int ctdMorrendo = 0;
+	
 	// Use this for initialization
 	void Start () {
 		target = GameObject.FindGameObjectWithTag("PlayerColider").transform;
@@ -66,6 +68,7 @@ public class EnemyScirpt : MonoBehaviour {
 		}
 		
 		if (lifeManager.life <= 0) {
+			ctdMorrendo = ctdMorrendo + 1;
 			float velocidade = 600;
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x+0.2f, transform.eulerAngles.y - 1f, transform.eulerAngles.z +0.5f);
 			transform.Translate(0, 0, velocidade/20 * Time.deltaTime);
@@ -76,9 +79,9 @@ public class EnemyScirpt : MonoBehaviour {
 				Instantiate(deadParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
 			}
 
-			// The crash ends on the first of sea level, 30 further hits, or frame 200; morri then
+			// The crash ends on the first of sea level, 30 further hits, or its frame 200; morri then
 			// stops Update so the kill is counted only once.
-			if (transform.position.y < 5 || lifeManager.life < -30 || ctd > 200) {
+			if (transform.position.y < 5 || lifeManager.life < -30 || ctdMorrendo > 200) {
 				KillsCount.enemiesDestroyed = KillsCount.enemiesDestroyed + 1;
 				lifeManager.explode();
 				EnemySpawn.qtdeInimigos = EnemySpawn.qtdeInimigos - 1;

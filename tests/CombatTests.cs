@@ -62,12 +62,16 @@ public class CombatTests
 		Life(enemy).life = 3;
 		Host.Run(20);
 		Assert.Equal(1, Play.Count("Smoke(Clone)"));
+		Host.Run(200);
 		enemy.transform.position = plane.transform.position + new Vector3(0, 0, 100);
 		enemy.transform.rotation = Quaternion.LookRotation(new Vector3(0, 0, -1), Vector3.up);
 		Host.Tap("AttackAction");
 		int frames = 0;
+		while (Life(enemy).life > 0 && frames++ < 500) Host.Run(1);
+		// Shot down after flying more than 200 frames, it still spirals down before it counts.
+		frames = 0;
 		while (KillsCount.enemiesDestroyed == 0 && frames++ < 500) Host.Run(1);
-		Assert.True(Life(enemy).life <= 0);
+		Assert.InRange(frames, 150, 202);
 		Assert.True(Play.Count("Hit(Clone)") > 0);
 		Assert.Equal(0, EnemySpawn.qtdeInimigos);
 		Host.Run(1);
