@@ -67,10 +67,8 @@ public class Metralhadora : MonoBehaviour {
 				
 					ctdAudio++;
 					
-					Instantiate(projetil, thisTransform.position, thisTransform.rotation);
-					// These settings are written to the prefab, not to the new instance, so they
-					// reach the bullets spawned after this point.
-					Bullet b = (Bullet)projetil.GetComponent("Bullet");
+					GameObject bala = (GameObject)Instantiate(projetil, thisTransform.position, thisTransform.rotation);
+					Bullet b = (Bullet)bala.GetComponent("Bullet");
 					b.tag = "Bullet";
 					b.hitParticle = particulaExplosao;
 					b.iAmEnemy = true;
@@ -84,8 +82,8 @@ public class Metralhadora : MonoBehaviour {
 				
 				ctdAudio++;
 				
-				Instantiate(projetil, thisTransform.position, thisTransform.rotation);
-				Bullet b = (Bullet)projetil.GetComponent("Bullet");
+				GameObject bala = (GameObject)Instantiate(projetil, thisTransform.position, thisTransform.rotation);
+				Bullet b = (Bullet)bala.GetComponent("Bullet");
 				b.tag = "Bullet";
 				b.hitParticle = particulaExplosao;
 				b.iAmEnemy = false;
