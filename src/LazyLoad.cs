@@ -14,7 +14,7 @@ public class LazyLoad : MonoBehaviour {
 		if (ctd == 2)
         {
             Debug.Log("Loading Level: " + PlayerPrefs.GetString("TO_LOAD"));
-			Application.LoadLevel("Midway");
+			Application.LoadLevel(PlayerPrefs.GetString("TO_LOAD"));
 		}
 	}
 }

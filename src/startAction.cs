@@ -25,8 +25,8 @@ public class startAction : MonoBehaviour
             // Makes the main menu redirect to the mission if it is reached next.
             PlayerPrefs.SetInt("FORCE_LOAD", 1);
             Debug.Log("Missao a carregar " + PlayerPrefs.GetString("TO_LOAD"));
-			// Loads the mission scene directly; the mission reads USER_PLANE saved by Choosing.
-			Application.LoadLevel("Midway");
+			// Loads the chosen mission's scene directly; the mission reads USER_PLANE saved by Choosing.
+			Application.LoadLevel(PlayerPrefs.GetString("TO_LOAD"));
 		}
 	}
 }

@@ -85,7 +85,9 @@ public class MenuTests
 	[Fact]
 	public void PlaneChoiceStartsTheMissionOrGoesBack()
 	{
-		Play.Start("SelecaoPlanes");
+		Play.Start();
+		Host.Tap("Mission0Selected");
+		Host.Tap("SkipAction");
 		Host.Tap("startAction");
 		Assert.Equal(1, PlayerPrefs.GetInt("FORCE_LOAD"));
 		Assert.Equal("Midway", Play.Level);
@@ -97,7 +99,10 @@ public class MenuTests
 	[Fact]
 	public void RetryWayInLoadsTheMissionOnItsSecondFrame()
 	{
-		Play.Start("LevelIntermediario");
+		Play.Start();
+		PlayerPrefs.SetString("TO_LOAD", "Midway");
+		Engine.Load("LevelIntermediario");
+		Host.Run(1);
 		Assert.Equal("LevelIntermediario", Play.Level);
 		Host.Run(1);
 		Assert.Equal("Midway", Play.Level);
