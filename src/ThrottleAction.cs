@@ -27,8 +27,7 @@ public class ThrottleAction : MonoBehaviour
         {
 			changingThrottle = true;
             scr.hudChangingAcceleration = true;
-            // Remembers the first touch's y as the reference; later events compare against it, not
-            // against the previous event.
+            // Remembers the first touch's y as the reference for the first move.
             oldY = TouchManager.Instance.Touches[0].Position.y;
 			audio.Play();
 		}
@@ -42,12 +41,14 @@ public class ThrottleAction : MonoBehaviour
             lever.localPosition = new Vector3(lever.localPosition.x, 0.1f, lever.localPosition.z);
 		}
 		
-		// Runs also for the Began event, so the first event already moves the lever.
-		if (changingThrottle == true)
+		// Skips the Began event, so the lever moves only once the touch does.
+		if (changingThrottle == true && e.State != Gesture.GestureState.Began)
         {
 			float newY = TouchManager.Instance.Touches[0].Position.y;
-			// Equal y counts as not accelerating, so an unmoved touch lowers the lever.
+			// Compared with the previous event, so reversing the drag reverses the lever; equal y
+			// counts as not accelerating.
 			accelerate = newY > oldY;
+			oldY = newY;
             scr.accelerationUp = accelerate;
 			
 			if (accelerate == true)

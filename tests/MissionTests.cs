@@ -44,8 +44,9 @@ public class MissionTests
 		Assert.Equal("600.00 km/h", Play.Text("Speed"));
 
 		var throttle = Play.Find("ThrottleAction");
-		Engine.Frame(() => { TouchManager.Press(throttle); TouchManager.Move(-10); });
-		Assert.Equal(0f, Play.Find("ThrottleLever").transform.localPosition.y, 3);
+		// The press alone leaves the lever; a drag turned back before it reaches its start lowers it.
+		Engine.Frame(() => { TouchManager.Press(throttle); TouchManager.Move(10); TouchManager.Move(-5); });
+		Assert.Equal(0.1f, Play.Find("ThrottleLever").transform.localPosition.y, 3);
 		Host.Run(1000);
 		Engine.Frame(TouchManager.Release);
 		Assert.Equal(0, moveairplane.speed);
