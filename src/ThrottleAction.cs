@@ -54,10 +54,9 @@ public class ThrottleAction : MonoBehaviour
 			if (accelerate == true)
 			{
 				Vector3 pos = lever.localPosition;
-				if (pos.y < 0.3f)
+				if (pos.y < 0.25f)
 				{
-					// Step can overshoot to about 0.3 plus 0.05 once before the else branch pins
-					// it at 0.3.
+					// Steps only while a whole step fits; the else branch pins it at 0.3.
 					lever.localPosition = new Vector3(lever.localPosition.x, (lever.localPosition.y + 0.05f), lever.localPosition.z);
 				}
 				else
@@ -68,7 +67,7 @@ public class ThrottleAction : MonoBehaviour
 			 else 
 			 {
 				Vector3 pos = lever.localPosition;
-				if (pos.y > -0.2f)
+				if (pos.y > -0.15f)
 				{
 					lever.localPosition = new Vector3(lever.localPosition.x, (lever.localPosition.y - 0.05f), lever.localPosition.z);
 				}
