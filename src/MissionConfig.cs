@@ -102,6 +102,11 @@ public class MissionConfig : MonoBehaviour
             contadorFinal++;
             if (contadorFinal >= 200)
             {
+                // A won mission saves its kills as the best score too, when they beat it.
+                if (PlayerPrefs.GetInt("SCORE") < KillsCount.enemiesDestroyed)
+                {
+                    PlayerPrefs.SetInt("SCORE", KillsCount.enemiesDestroyed);
+                }
                 Application.LoadLevel("MainMenu");
             }
         }

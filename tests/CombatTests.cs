@@ -102,7 +102,7 @@ public class CombatTests
 	}
 
 	[Fact]
-	public void MissionWonAtTheGoalOpensTheMenu()
+	public void MissionWonAtTheGoalSavesTheBestScoreAndOpensTheMenu()
 	{
 		Play.Mission();
 		Assert.Equal("0/15", Play.Text("Kills"));
@@ -111,6 +111,8 @@ public class CombatTests
 		Assert.Equal("Midway", Play.Level);
 		Host.Run(1);
 		Assert.Equal("MainMenu", Play.Level);
+		Host.Run(1);
+		Assert.Equal("Score: 15", Play.Text("Score"));
 	}
 
 	[Fact]
