@@ -27,10 +27,9 @@ public class GearP47 : MonoBehaviour {
 				left.localEulerAngles = new Vector3(0, 0, left.localEulerAngles.z + velocidade);
 				right.localEulerAngles = new Vector3(0, 0, right.localEulerAngles.z - velocidade);
 			} else {
-				// At the end of travel the two legs snap to fixed angles that are not mirror
-				// images of each other.
+				// At the end of travel the two legs snap to mirrored fixed angles.
 				left.localEulerAngles = new Vector3(0 , 0, 75) ;
-				right.localEulerAngles = new Vector3(0 , 0, -90);
+				right.localEulerAngles = new Vector3(0 , 0, -75);
 			}
 			
 		} else {

@@ -28,7 +28,7 @@ public class GearSpitfire : MonoBehaviour {
 				right.localEulerAngles = new Vector3(0, 0, right.localEulerAngles.z - velocidade);
 			} else {
 				left.localEulerAngles = new Vector3(0 , 0, 75) ;
-				right.localEulerAngles = new Vector3(0 , 0, -90);
+				right.localEulerAngles = new Vector3(0 , 0, -75);
 			}
 			
 		} else {
