@@ -68,6 +68,7 @@ public class CombatTests
 		Host.Tap("AttackAction");
 		int frames = 0;
 		while (Life(enemy).life > 0 && frames++ < 500) Host.Run(1);
+		Assert.True(Life(enemy).life <= 0);
 		// Shot down after flying more than 200 frames, it still spirals down before it counts.
 		frames = 0;
 		while (KillsCount.enemiesDestroyed == 0 && frames++ < 500) Host.Run(1);
