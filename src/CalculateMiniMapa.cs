@@ -80,7 +80,7 @@ public class CalculateMiniMapa : MonoBehaviour {
 				// Vector2.Angle gives 0..180 degrees unsigned, so the sign of dz restores the
 				// lower half.
 				angulo = Vector2.Angle(new Vector2(1, 0), new Vector2(dx, dz));
-				angulo *= (3.14159265359f / 180f);
+				angulo *= Mathf.Deg2Rad;
 				int signal = 1;
 				if(dz < 0){
 					signal = -1;
