@@ -10,7 +10,7 @@ public class EnemySpawn : MonoBehaviour {
 	
 	private float distanceX;
 	
-	private float distanceY;
+	private float distanceZ;
 	
 	private int ctd = 0;
 	
@@ -23,7 +23,7 @@ public class EnemySpawn : MonoBehaviour {
 		// The offset from the hero is captured once; the spawner keeps it every frame at a fixed
 		// height of 100, and the z offset is applied mirrored.
 		distanceX = transform.position.x- heroi.transform.position.x; 
-		distanceY = transform.position.z- heroi.transform.position.z; 
+		distanceZ = transform.position.z- heroi.transform.position.z; 
 	}
 	
 	// Update is called once per frame
@@ -43,6 +43,6 @@ public class EnemySpawn : MonoBehaviour {
 			Instantiate(enemy, transform.position, heroi.transform.rotation);
 		}
 	
-		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z - distanceY);
+		transform.position = new Vector3(heroi.transform.position.x + distanceX, 100, heroi.transform.position.z - distanceZ);
 	}
 }
