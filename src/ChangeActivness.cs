@@ -151,11 +151,11 @@ public class ChangeActivness : MonoBehaviour {
 				float dZ = Aircraft.transform.position.z - targetPosition.z;
 				
 				if (Mathf.Abs(dZ) > Mathf.Abs(dX)) {
-					int i_ = dZ > 0 ? 1 : -1;
-					obj.transform.Translate(new Vector3(0,0,i_*30000));
+					int signal = dZ > 0 ? 1 : -1;
+					obj.transform.Translate(new Vector3(0,0,signal*30000));
 				} else {	
-					int i_ = dX > 0 ? 1 : -1;
-					obj.transform.Translate(new Vector3(i_*30000,0,0));
+					int signal = dX > 0 ? 1 : -1;
+					obj.transform.Translate(new Vector3(signal*30000,0,0));
 				}
 				
 			} else
