@@ -39,7 +39,7 @@ public class EnemyScirpt : MonoBehaviour {
 		
 		// A random even or odd draw picks the bank direction; the mesh starts tilted 40 degrees
 		// that way and then rolls back slowly.
-		turnLeft = ((int)(Random.value * 1000) % 2) == 0 ? true : false;
+		turnLeft = ((int)(Random.value * 1000) % 2) == 0;
 		
 		if (turnLeft) {
 			enemyMesh.transform.eulerAngles = new Vector3(enemyMesh.transform.eulerAngles.x, enemyMesh.transform.eulerAngles.y, enemyMesh.transform.eulerAngles.z + 40);
@@ -107,9 +107,7 @@ public class EnemyScirpt : MonoBehaviour {
 				if (generateRandom) {
 					generateRandom = false;
 					// Drawn once per plane, giving a bonus of 0 to 99 on the 500 base speed.
-					float random = Random.value * 10000;
-					int ran = (int)random;
-					randomVelocity = ran % 100;
+					randomVelocity = (int)(Random.value * 10000) % 100;
 				}
 				
 				float rotationSpeed = 0.01f;
