@@ -55,11 +55,11 @@ public class Metralhadora : MonoBehaviour {
 				float distance = Vector3.Distance(emitter.position, target.position);
 				
 				//vetor alvo
-				Vector3 vetorAlvoViwer = target.position - emitter.position;
+				Vector3 vetorAlvo = target.position - emitter.position;
 				
 				//vetor visao do player
-				Vector3 vetorAlvoPlayer = emitter.forward;
-				float ang = Vector3.Angle(vetorAlvoViwer, vetorAlvoPlayer);
+				Vector3 vetorVisao = emitter.forward;
+				float ang = Vector3.Angle(vetorAlvo, vetorVisao);
 									 	
 				// Enemy guns fire only within 250 units and when the player is inside a 50-degree
 				// cone of the gun's forward direction.
